@@ -28,7 +28,7 @@ namespace UnityEngine
             build();
         }
 
-        static MonoBehaviour[] Behaviours()
+        static MonoBehaviour[] StartBehaviours()
         {
             MonoBehaviour[] all = objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToArray();
             foreach (MonoBehaviour b in all.Where(b => !b.started))
@@ -43,7 +43,7 @@ namespace UnityEngine
         {
             Time.deltaTime = seconds;
             now += seconds;
-            foreach (MonoBehaviour b in Behaviours().Where(b => b.enabled))
+            foreach (MonoBehaviour b in StartBehaviours().Where(b => b.enabled))
             {
                 b.Call("Update");
             }
@@ -64,7 +64,7 @@ namespace UnityEngine
         /// </summary>
         public static bool Send<T>(string name, Action<T> handle)
         {
-            Behaviours();
+            StartBehaviours();
             GameObject target = GameObject.Find(name);
             foreach (Component c in target?.components.ToArray() ?? new Component[0])
             {
