@@ -157,8 +157,15 @@ public class GameHelpers {
                     result += string.Empty;
                     break;
             }
-            // int.Parse drops any leading zeros in the remaining digits before recursing.
-            result += NumberToChinese(int.Parse(digits.Substring(1, digits.Length - 1)));
+            // int.Parse drops any leading zeros in the remaining digits before recursing, so a zero
+            // between digits is written here as 零. A rest of 100 or 1000 is a numeral here, not an
+            // ending marker.
+            int rest = int.Parse(digits.Substring(1, digits.Length - 1));
+            if (rest > 0 && rest.ToString().Length < digits.Length - 1)
+            {
+                result += "零\n";
+            }
+            result += rest == 100 ? "一\n百\n" : rest == 1000 ? "一\n千\n" : NumberToChinese(rest);
         }
         
         return result;
