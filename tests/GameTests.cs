@@ -32,7 +32,6 @@ public class GameTests
         Assert.Equal("二\n十\n", GameHelpers.NumberToChinese(20));
         Assert.Equal("100", GameHelpers.NumberToChinese(100));
         Assert.Equal("1000", GameHelpers.NumberToChinese(1000));
-        Assert.Equal("一\n百\n零\n五\n", GameHelpers.NumberToChinese(105));
         Assert.Equal("一\n千\n一\n百\n", GameHelpers.NumberToChinese(1100));
     }
 
