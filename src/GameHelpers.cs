@@ -5,7 +5,7 @@ public class GameHelpers {
     private const string juesui = "我\n居\n然\n已\n经\n觉\n睡\n了\n哦";
     private const string juexing = "我\n居\n然\n已\n经\n觉\n醒\n了\n哦";
     private const string wojuranzaiwanyouxi = "我\n居\n然\n在\n玩\n游\n戏";
-    public static void AdvanceAge(ref float age, Text label, AudioSource auso, AudioClip clip, AudioClip clipjue)
+    public static void AdvanceAge(ref float age, Text label, AudioSource audioSource, AudioClip clip, AudioClip endingClip)
     {
         // Each good hold adds half a year. An exact comparison with 0.5 works because 0.5 and its
         // multiples are exact in float.
@@ -13,7 +13,7 @@ public class GameHelpers {
         if (age == 0.5f)
         {
             label.text = wojuranzaiwanyouxi;
-            PlayClip(auso, clip, 1);
+            PlayClip(audioSource, clip, 1);
             Camera.main.backgroundColor = Color.gray;
             return;
         }
@@ -26,28 +26,28 @@ public class GameHelpers {
         {
             case "100":
                 label.text = juesui;
-                PlayClip(auso, clipjue, 1);
+                PlayClip(audioSource, endingClip, 1);
                 Camera.main.backgroundColor = Color.gray;
                 break;
             case "1000":
                 label.text = juexing;
-                PlayClip(auso, clipjue, 1);
+                PlayClip(audioSource, endingClip, 1);
                 Camera.main.backgroundColor = Color.gray;
                 break;
             default:
                 label.text = "我\n居\n然\n活\n了\n" + ageText + "岁";
-                PlayClip(auso, clip, 1);
+                PlayClip(audioSource, clip, 1);
                 Camera.main.backgroundColor = new Color(Random.value, Random.value, Random.value);
                 break;
         }
     }
-    public static void ShowFailure(AudioSource auso, AudioClip clip)
+    public static void ShowFailure(AudioSource audioSource, AudioClip clip)
     {
         // Disabling the components stops their Update and Invoke checks but leaves them in the
         // scene. The start button re-enables them.
         GameManager.LeftButton.enabled = false;
         GameManager.RightButton.enabled = false;
-        PlayClip(auso, clip, 1);
+        PlayClip(audioSource, clip, 1);
     }
     #region 方法
     //播放声音
